@@ -3,6 +3,16 @@ using System.Collections.Generic;
 
 namespace foldshot
 {
+    /// <summary>
+    /// One compared entry: A and B are the entry on side A and on side B, the same object for an
+    /// entry present on one side only.
+    /// </summary>
+    public class DiffNode<T>
+    {
+        public T A { get; set; }
+        public T B { get; set; }
+        public DiffState State { get; set; }
+    }
     public class FileDiffNode : DiffNode<File>
     {
     }
