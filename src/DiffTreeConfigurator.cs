@@ -131,6 +131,12 @@ namespace foldshot
             };
             ares.DoLazyLoading = loadAction;
             bres.DoLazyLoading = loadAction;
+            // A node the view already marked expanded (a changed folder) gets no BeforeExpand
+            // under Mono, so it loads here.
+            if (ares.IsExpanded)
+            {
+                loadAction(ares);
+            }
             return Tuple.Create(ares,bres);
         }
         /// <summary>
