@@ -202,8 +202,8 @@ namespace foldshot
 
 
                 // The A entry is emitted when it sorts before B, or when B is exhausted. The
-                // ordinal CompareTo must agree with how the snapshot sorted names.
-                if (localA != null && (localB == null || localA.name.CompareTo(localB.name) < 0))
+                // ordinal comparison must agree with how the snapshot sorted names.
+                if (localA != null && (localB == null || string.CompareOrdinal(localA.name, localB.name) < 0))
                 {
                     var n = makeHeadingA<TN, T>(localA, DiffState.Aexists);
                     if (n != null) { 
