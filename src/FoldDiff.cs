@@ -20,10 +20,11 @@ namespace foldshot
 
         public Boolean DiffOnly { get; set; }
         public Regex Pattern { get; set; }
+        private bool descending;
         /// <summary>
         /// Both snapshots must list children sorted by name in the same direction, because the
-        /// merge walk pairs entries by name order. If either side lacks sort or reverse, the check
-        /// is skipped and the order is assumed.
+        /// merge walk pairs entries by name order; reverse="true" walks them descending. If either
+        /// side lacks sort or reverse, the check is skipped and the order is assumed.
         /// </summary>
         public DirectoryDiffNode CreateDiffTree(Directory a, Directory b)
         {
@@ -35,6 +36,7 @@ namespace foldshot
                     throw new ArgumentException("incompatible directory sorting");
                 }
             }
+            descending = "true".Equals(a.reverse ?? b.reverse, StringComparison.OrdinalIgnoreCase);
             return createDiffTree(a, b, DiffState.Same);
         }
 
@@ -151,8 +153,8 @@ namespace foldshot
 
         /// <summary>
         /// Merge walk over two name-sorted lists, like a sorted merge join. Equal names are
-        /// compared deeply; the smaller name exists on one side only. For example, A=[a,c] and
-        /// B=[b,c] give a(Aexists), b(Bexists), c(compared).
+        /// compared deeply; the name that sorts first exists on one side only. For example,
+        /// A=[a,c] and B=[b,c] give a(Aexists), b(Bexists), c(compared).
         /// </summary>
         private ListResult<TN> ___createDiffNodesList<TN, T>(List<T> af, List<T> bf, DiffState predefinedstate,
             Func<T, T, DiffState, TN> deepcompare)
@@ -201,9 +203,9 @@ namespace foldshot
                 }
 
 
-                // The A entry is emitted when it sorts before B, or when B is exhausted. The
-                // ordinal comparison must agree with how the snapshot sorted names.
-                if (localA != null && (localB == null || string.CompareOrdinal(localA.name, localB.name) < 0))
+                // The A entry is emitted when it sorts before B in the snapshots' direction, or when
+                // B is exhausted. The ordinal comparison must agree with how the snapshot sorted names.
+                if (localA != null && (localB == null || (string.CompareOrdinal(localA.name, localB.name) < 0) != descending))
                 {
                     var n = makeHeadingA<TN, T>(localA, DiffState.Aexists);
                     if (n != null) { 

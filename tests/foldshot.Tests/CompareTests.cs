@@ -152,6 +152,18 @@ namespace foldshot.Tests
             var files = new FoldDiff().CreateDiffTree(a, b).InnerFileNodes;
             Assert.Equal(new[] { "README.md", "docs" }, files.Select(f => f.A.name));
             Assert.Equal(new[] { DiffState.Aexists, DiffState.Same }, files.Select(f => f.State).ToArray());
+
+            // reverse="true": both lists run descending, and "README.md" still pairs.
+            a = new Directory { name = "r", sort = "name", reverse = "true" };
+            a.Add(file("docs"));
+            a.Add(file("README.md"));
+            b = new Directory { name = "r", sort = "name", reverse = "true" };
+            b.Add(file("notes"));
+            b.Add(file("README.md"));
+
+            files = new FoldDiff().CreateDiffTree(a, b).InnerFileNodes;
+            Assert.Equal(new[] { "notes", "docs", "README.md" }, files.Select(f => f.A.name));
+            Assert.Equal(new[] { DiffState.Bexists, DiffState.Aexists, DiffState.Same }, files.Select(f => f.State).ToArray());
         }
 
         [Fact]
