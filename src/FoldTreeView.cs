@@ -87,15 +87,15 @@ namespace foldshot
 
         /// <summary>
         /// 0x115 is WM_VSCROLL. Scrollbar movement raises no managed event, so it is caught here
-        /// before default handling.
+        /// after default handling has scrolled this view.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
+            base.WndProc(ref m);
             if (m.Msg == 0x115 && OnScroll != null)
             {
                 OnScroll(this, m);
             }
-            base.WndProc(ref m);
         }
 
         /// <summary>
