@@ -115,18 +115,27 @@ namespace foldshot
 
                 rebuildTrees();
             }
-            catch (XmlException ex)
+            catch (Exception ex) when (ex is XmlException || ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
+                // A failed load leaves no pair for the checkbox and the filter to rebuild.
+                dtf.ADirectory = dtf.BDirectory = null;
                 MessageBox.Show(this, "error while reading file: " + ex.Message,
                     "error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            
-            this.UseWaitCursor = false;
-            Application.DoEvents();
+            finally
+            {
+                this.UseWaitCursor = false;
+                Application.DoEvents();
+            }
         }
 
         private void rebuildTrees()
         {
+            // Nothing to compare until both snapshots have loaded.
+            if (dtf.ADirectory == null || dtf.BDirectory == null)
+            {
+                return;
+            }
             dtf.BuildNodes();
 
             dtf.FillTrees(foldTreePanel1.FoldTreeView, foldTreePanel2.FoldTreeView);

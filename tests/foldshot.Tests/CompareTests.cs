@@ -99,6 +99,12 @@ namespace foldshot.Tests
             dtf.DiffOnly = false;
             Rebuild();
             Assert.Contains("same", Names(Node(tb)));
+
+            // Ticked before both snapshots are loaded, it waits for them.
+            using (var form = new MainForm())
+            {
+                ((CheckBox)typeof(MainForm).GetField("diffOnlyCB", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+            }
         }
 
         [Fact]
