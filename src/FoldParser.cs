@@ -74,7 +74,7 @@ namespace foldshot
 
         /// <summary>
         /// name, absolutePath, size and date are required; a missing one throws
-        /// NullReferenceException, which the caller's XmlException handler does not catch. The date
+        /// NullReferenceException, which the caller's error handler does not catch. The date
         /// must be exactly yyyyMMddTHHmmss in invariant culture, and the size must fit in UInt64.
         /// </summary>
         private void parseAttributes(File file, XmlNode node)
