@@ -104,12 +104,12 @@ namespace foldshot
         private ListResult<DirectoryDiffNode> createDirectoryDiffNodesList(Directory a, Directory b, DiffState state)
         {
 
-            return ___createDiffNodesList<DirectoryDiffNode, Directory>(a.InnerDirectories, b.InnerDirectories, state, createDiffTree);
+            return createDiffNodesList<DirectoryDiffNode, Directory>(a.InnerDirectories, b.InnerDirectories, state, createDiffTree);
         }
 
         private ListResult<FileDiffNode> createFilesDiffNodesList(Directory a, Directory b, DiffState state)
         {
-            return ___createDiffNodesList<FileDiffNode, File>(a.InnerFiles, b.InnerFiles, state, diffFiles);
+            return createDiffNodesList<FileDiffNode, File>(a.InnerFiles, b.InnerFiles, state, diffFiles);
         }
 
         /// <summary>
@@ -142,12 +142,12 @@ namespace foldshot
             public bool hasDiffs;
             public bool hasMatched;
             
-            public ListResult(List<T> list, bool hasDiffs, bool hasMatched1)
+            public ListResult(List<T> list, bool hasDiffs, bool hasMatched)
             {
                 this.list = list;
                 
                 this.hasDiffs = hasDiffs;
-                this.hasMatched = hasMatched1;
+                this.hasMatched = hasMatched;
             }
         };
 
@@ -156,7 +156,7 @@ namespace foldshot
         /// compared deeply; the name that sorts first exists on one side only. For example,
         /// A=[a,c] and B=[b,c] give a(Aexists), b(Bexists), c(compared).
         /// </summary>
-        private ListResult<TN> ___createDiffNodesList<TN, T>(List<T> af, List<T> bf, DiffState predefinedstate,
+        private ListResult<TN> createDiffNodesList<TN, T>(List<T> af, List<T> bf, DiffState predefinedstate,
             Func<T, T, DiffState, TN> deepcompare)
             where TN : DiffNode<T>, new()
             where T : File
@@ -207,7 +207,7 @@ namespace foldshot
                 // B is exhausted. The ordinal comparison must agree with how the snapshot sorted names.
                 if (localA != null && (localB == null || (string.CompareOrdinal(localA.name, localB.name) < 0) != descending))
                 {
-                    var n = makeHeadingA<TN, T>(localA, DiffState.Aexists);
+                    var n = makeOneSidedNode<TN, T>(localA, DiffState.Aexists);
                     if (n != null) { 
                         list.Add(n);
                         hasDiff = true; hasMatched = true;
@@ -216,7 +216,7 @@ namespace foldshot
                     continue;
                 }
                 // Reaching here means localB is non-null and sorts first, or A is exhausted.
-                var nb = makeHeadingA<TN, T>(localB, DiffState.Bexists);
+                var nb = makeOneSidedNode<TN, T>(localB, DiffState.Bexists);
                 if (nb != null)
                 {
                     list.Add(nb);
@@ -234,10 +234,10 @@ namespace foldshot
         /// Under a filter, a directory is built eagerly just to learn whether anything inside
         /// matches, and the result is discarded.
         /// </summary>
-        private TN makeHeadingA<TN, T>(T a, DiffState ds) where TN : DiffNode<T>, new() where T : File
+        private TN makeOneSidedNode<TN, T>(T entry, DiffState ds) where TN : DiffNode<T>, new() where T : File
         {
-            var hasMatched = (Pattern == null || Pattern.IsMatch(a.name));
-            var t = new TN() { A = a, B = a, State = ds };
+            var hasMatched = (Pattern == null || Pattern.IsMatch(entry.name));
+            var t = new TN() { A = entry, B = entry, State = ds };
 
             var d = t as DirectoryDiffNode;
             if (d != null)
