@@ -147,8 +147,8 @@ namespace foldshot
         {
             Func<DiffTreeNode.DiffState, DiffTreeNode.DiffState, Tuple<DiffTreeNode, DiffTreeNode>> createNodes = delegate(DiffTreeNode.DiffState astate, DiffTreeNode.DiffState bstate)
             {
-                var a = new DiffTreeNode((File)root.A, astate, diffNodeView);
-                var b = new DiffTreeNode((File)root.B, bstate, diffNodeView);
+                var a = new DiffTreeNode(root.A, astate, diffNodeView);
+                var b = new DiffTreeNode(root.B, bstate, diffNodeView);
 
                 a.BrotherNode = b;
                 b.BrotherNode = a;

@@ -32,7 +32,7 @@ namespace foldshot
 
         public override object Clone()
         {            
-            return (Directory)MemberwiseClone();
+            return MemberwiseClone();
         }
 
         public override bool IsDirectory

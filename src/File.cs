@@ -20,7 +20,7 @@ namespace foldshot
         public virtual object Clone()
         {
             // Shallow copy; a cloned Directory shares its child lists with the source.
-            return (File)MemberwiseClone();
+            return MemberwiseClone();
         }
     }
 }

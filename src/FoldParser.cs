@@ -21,8 +21,7 @@ namespace foldshot
 
             var first = doc.SelectSingleNode("directory");
 
-            var t = BuildDirectoryRecursive(first);
-            return t;
+            return BuildDirectoryRecursive(first);
         }
 
         /// <summary>

@@ -35,11 +35,9 @@ namespace foldshot
             {
                 this.Nodes.Clear();
 
-                var p = dir.InnerDirectories.Select(d => new FoldTreeNode(d));
-                Nodes.AddRange(p.ToArray());
+                Nodes.AddRange(dir.InnerDirectories.Select(d => new FoldTreeNode(d)).ToArray());
 
-                var f = dir.InnerFiles.Select(d => new FoldTreeNode(d));
-                Nodes.AddRange(f.ToArray());
+                Nodes.AddRange(dir.InnerFiles.Select(f => new FoldTreeNode(f)).ToArray());
             }
         }
     }

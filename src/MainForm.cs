@@ -73,19 +73,19 @@ namespace foldshot
                 //Megabytes: bytes divided by 1,048,576
                 //Kilobytes: bytes divided by 1024
 
-                double sg = Math.Round((double)size / 1073741824d, 1);
+                double sg = Math.Round(size / 1073741824d, 1);
                 if (sg > 0.4)
                 {
                     return sg + "G";
                 }
 
-                double sm = Math.Round((double)size / 1048576d, 1);
+                double sm = Math.Round(size / 1048576d, 1);
                 if (sm > 0.4)
                 {
                     return sm + "M";
                 }
 
-                double sk = Math.Round((double)size/1024d,1);
+                double sk = Math.Round(size/1024d,1);
                 if (sk > 0.4)
                 {
                     return sk + "K";

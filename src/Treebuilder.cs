@@ -9,8 +9,7 @@ namespace foldshot
         /// </summary>
         public static TreeNode buildTree(Directory dir)
         {
-            var root = new FoldTreeNode(dir);
-            return root;
+            return new FoldTreeNode(dir);
         }
     }
 }
