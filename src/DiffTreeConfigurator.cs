@@ -117,9 +117,9 @@ namespace foldshot
                     bSubnodes.Add(tdir.Item2);
                 }
 
-                foreach (var fle in root.InnerFileNodes)
+                foreach (var file in root.InnerFileNodes)
                 {
-                    Tuple<DiffTreeNode, DiffTreeNode> tfile = buildNodeBase<FileDiffNode, File>(fle);
+                    Tuple<DiffTreeNode, DiffTreeNode> tfile = buildNodeBase<FileDiffNode, File>(file);
                     aSubnodes.Add(tfile.Item1);
                     bSubnodes.Add(tfile.Item2);
                 }

@@ -91,7 +91,7 @@ namespace foldshot
 
         public string genShortDescr()
         {
-            return View.GetShortDecription(this);
+            return View.GetShortDescription(this);
         }
 
         /// <summary>

@@ -61,11 +61,11 @@ namespace foldshot
             Directory result = new Directory();
             parseAttributes(result, node);
 
-            var n1 = node.Attributes.GetNamedItem("sort");
-            result.sort = n1 != null ? n1.Value : null;
+            var sortAttribute = node.Attributes.GetNamedItem("sort");
+            result.sort = sortAttribute != null ? sortAttribute.Value : null;
 
-            var n2 = node.Attributes.GetNamedItem("reverse");
-            result.reverse = n2!=null ? n2.Value : null;
+            var reverseAttribute = node.Attributes.GetNamedItem("reverse");
+            result.reverse = reverseAttribute!=null ? reverseAttribute.Value : null;
             
 
             return result;

@@ -42,7 +42,7 @@ namespace foldshot
             if (!IsBinded)
             {
 
-                AfterExpand += delegate(Object senser, TreeViewEventArgs t) {
+                AfterExpand += delegate(Object sender, TreeViewEventArgs t) {
 
                     var n = t.Node as DiffTreeNode;
                     if (n != null)
@@ -55,7 +55,7 @@ namespace foldshot
                     syncTopNodes(tw2);
                 };
 
-                AfterCollapse += delegate(Object senser, TreeViewEventArgs t)
+                AfterCollapse += delegate(Object sender, TreeViewEventArgs t)
                 {
                     var n = t.Node as DiffTreeNode;
                     if (n != null)

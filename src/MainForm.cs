@@ -23,8 +23,8 @@ namespace foldshot
             foldTreePanel1.BindTo(foldTreePanel2);
             foldTreePanel2.BindTo(foldTreePanel1);
 
-            foldTreePanel1.OnFileOppened += new Action(checkifPossibleAndStartDiff);
-            foldTreePanel2.OnFileOppened += new Action(checkifPossibleAndStartDiff);
+            foldTreePanel1.OnFileOpened += new Action(checkifPossibleAndStartDiff);
+            foldTreePanel2.OnFileOpened += new Action(checkifPossibleAndStartDiff);
         }
 
         class DiffTreeNodeViewImpl : foldshot.View.DiffTreeNodeView {
@@ -50,7 +50,7 @@ namespace foldshot
                 }
             }
 
-            public string GetShortDecription(DiffTreeNode n)
+            public string GetShortDescription(DiffTreeNode n)
             {
 
                 if (n.State == DiffTreeNode.DiffState.NonExist)

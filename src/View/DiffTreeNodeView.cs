@@ -6,6 +6,6 @@ namespace foldshot.View
     public interface DiffTreeNodeView
     {
         void ConfigureGui(DiffTreeNode diffTreeNode);
-        string GetShortDecription(DiffTreeNode diffTreeNode);
+        string GetShortDescription(DiffTreeNode diffTreeNode);
     }
 }

@@ -139,7 +139,7 @@ namespace foldshot.View
         private Label fileNameLabel;
         private Label statusLabel;
         private ToolTip toolTip;
-        private System.IO.FileInfo File1;
+        private System.IO.FileInfo file;
         private OpenFileDialog openFileDialog;
     }
 }

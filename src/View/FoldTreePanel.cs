@@ -11,22 +11,22 @@ namespace foldshot.View
             InitializeComponent();
         }
 
-        public event Action OnFileOppened;
+        public event Action OnFileOpened;
 
         /// <summary>
         /// Records the chosen snapshot file, shows its name with a tooltip giving the full path and
-        /// last write time, then raises OnFileOppened.
+        /// last write time, then raises OnFileOpened.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                File1 = new System.IO.FileInfo(openFileDialog.FileName);
-                fileNameLabel.Text = File1.Name;
-                toolTip.SetToolTip(fileNameLabel, File1.FullName + "\n" + "lastmodified: " + File1.LastWriteTime.ToShortDateString() + " " +File1.LastWriteTime.ToShortTimeString());
+                file = new System.IO.FileInfo(openFileDialog.FileName);
+                fileNameLabel.Text = file.Name;
+                toolTip.SetToolTip(fileNameLabel, file.FullName + "\n" + "lastmodified: " + file.LastWriteTime.ToShortDateString() + " " +file.LastWriteTime.ToShortTimeString());
                 // Raised with no null check, so a handler must be attached before the user can
                 // pick a file.
-                OnFileOppened();
+                OnFileOpened();
             }
         }
 
@@ -35,7 +35,7 @@ namespace foldshot.View
             statusLabel.Text = node.genShortDescr();
             toolTip.SetToolTip(statusLabel, node.genShortDescr());
         }
-        public void UnooltipNode()
+        public void UntooltipNode()
         {
             statusLabel.Text = "";
             toolTip.SetToolTip(statusLabel, null);
@@ -45,7 +45,7 @@ namespace foldshot.View
         {
             get
             {
-                return File1;
+                return file;
             }
         }
 
@@ -83,8 +83,8 @@ namespace foldshot.View
                 // Leaving the tree clears both status bars together.
                 foldTreeView.Leave += new EventHandler((sender, e) =>
                 {
-                    this.UnooltipNode();
-                    another.UnooltipNode();
+                    this.UntooltipNode();
+                    another.UntooltipNode();
                 });
 
                 isBinded = true;
@@ -100,11 +100,11 @@ namespace foldshot.View
             DiffTreeNode tn = foldTreeView.GetNodeAt(e.Location) as DiffTreeNode;
             if (tn != null)
             {
-                var file = new System.IO.DirectoryInfo(tn.File.absolutePath);
-                if (file.Exists)
+                var dir = new System.IO.DirectoryInfo(tn.File.absolutePath);
+                if (dir.Exists)
                 {
-                    Console.Out.WriteLine("Opening: " + file.FullName);
-                    Process.Start(file.FullName);
+                    Console.Out.WriteLine("Opening: " + dir.FullName);
+                    Process.Start(dir.FullName);
                 }
                 else
                 {
